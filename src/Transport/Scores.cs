@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+using Simpler.Championships.Service.Transport;
+
+namespace Simpler.Championships.Service.Transport
+{
+    public class Scores
+    {
+        public int EntryNumber { get; set; }
+
+        /// <summary>
+        /// BowlerSeries has no initialiser, so it stays null until it is assigned.
+        /// </summary>
+        public List<LocalSeries> BowlerSeries { get; set; }
+    }
+}
