@@ -9,7 +9,7 @@ namespace Simpler.Championships.Service.BaseData
 	/// A qualifying result for one bowler in one trophy event division. It is linked to a division,
 	/// a bowler, an optional entry and at most one qualifier payment.
 	/// </summary>
-	[Table(Name="")]
+	[Table(Name="TrophyQualifiers")]
 	public class TrophyQualifier : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		/// <summary>
@@ -411,7 +411,7 @@ namespace Simpler.Championships.Service.BaseData
 	/// A standing record for a grade, division, gender and size, with its holders and score. It has
 	/// no associations.
 	/// </summary>
-	[Table(Name="")]
+	[Table(Name="Records")]
 	public class Record :	INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
@@ -612,7 +612,7 @@ namespace Simpler.Championships.Service.BaseData
 	/// The prize split for a given number of places, keyed by Places. Each PropertyN holds a
 	/// nullable value, so fewer than twenty of them may be filled.
 	/// </summary>
-	[Table(Name="")]
+	[Table(Name="PrizeDistributions")]
 	public class PrizeDistribution : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);

@@ -4,7 +4,7 @@ using System.Data.Linq.Mapping;
 using System.ComponentModel;
 namespace Simpler.Championships.Service.BaseData
 {
-	[Table(Name="")]
+	[Table(Name="BowlerGroups")]
 	public partial class BowlerGroup : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		

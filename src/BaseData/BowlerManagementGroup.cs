@@ -5,7 +5,7 @@ using System.Data;
 using System.ComponentModel;
 namespace Simpler.Championships.Service.BaseData
 {
-	[Table(Name="")]
+	[Table(Name="BowlerManagementGroups")]
 	public partial class BowlerManagementGroup : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		

@@ -6,7 +6,7 @@ namespace Simpler.Championships.Service.BaseData {
 	using System.ComponentModel;
 	using System;
 
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="")]
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="Payments")]
 	public partial class Payment : INotifyPropertyChanging, INotifyPropertyChanged {
 		
 		/// <summary>
@@ -268,7 +268,7 @@ namespace Simpler.Championships.Service.BaseData {
 		}
 	}
 
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="")]
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="TrophyEvents")]
 	public partial class TrophyEvent : INotifyPropertyChanging, INotifyPropertyChanged {
 		
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
@@ -394,7 +394,7 @@ namespace Simpler.Championships.Service.BaseData {
 		}
 	}
 
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="")]
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="TrophyEventDivisions")]
 	public partial class TrophyEventDivision : INotifyPropertyChanging, INotifyPropertyChanged {
 
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);

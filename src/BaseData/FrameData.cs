@@ -5,7 +5,7 @@ using System.ComponentModel;
 
 namespace Simpler.Championships.Service.BaseData
 {
-    [global::System.Data.Linq.Mapping.TableAttribute(Name="")]
+    [global::System.Data.Linq.Mapping.TableAttribute(Name="FrameDatas")]
     public partial class FrameData : INotifyPropertyChanging, INotifyPropertyChanged
     {
         

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Simpler.Championships.Service.BaseData;
-using Simpler.Championships.Service.RemoteData;
-using Simpler.Championships.Service.EntryService;
 using Simpler.Tenpin.Integration;
 
 namespace Simpler.Championships.Service.Transport.Assembler
@@ -247,6 +245,8 @@ namespace Simpler.Championships.Service.Transport.Assembler
                 Comment = p.Comment,
                 TimeStamp = p.TimeStamp,
                 Id = p.PaymentId,
+                SeriesId = p.SeriesPayments?.SeriesId,
+                TrophyQualifierId = p.QualifierPayments?.QualifierId,
             };
         }
         internal static List<LocalPayment> ToLocalPaymentList( this IEnumerable<Payment> payments )
