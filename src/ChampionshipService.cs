@@ -3,11 +3,16 @@ using System.Collections.Generic;
 using ConfigurationManager = System.Configuration.ConfigurationManager;
 using System.IO;
 using System.Linq;
+using System.Net;
+using Newtonsoft.Json;
 using System.ServiceModel;
 using Simpler.Championships.Service.BaseData;
 using Simpler.Championships.Service.ComScoreIntegration;
 using Simpler.Championships.Service.Transport;
 using Simpler.Championships.Service.Transport.Assembler;
+using Simpler.Championships.Service.Transport.WebApi;
+using Simpler.Championships.Service.RemoteData;
+using Simpler.Tenpin.Integration;
 
 namespace Simpler.Championships.Service
 {
@@ -842,13 +847,192 @@ namespace Simpler.Championships.Service
 
         #region The web site
 
-        public bool PublishToWebApi(bool wipeFirst, string webid, string webpass) => throw new NotImplementedException();
+        private static TargetEnvironment WebTarget(Configuration c) => (TargetEnvironment)(c.WebTarget ?? 3);
 
-        public bool ActivateCarnival(string id, string pass) => throw new NotImplementedException();
+        public bool PublishToWebApi(bool wipeFirst, string webid, string webpass) => Guard(() =>
+        {
+            using (var db = Open())
+            {
+                var c = db.Configuration.First();
+                var entries = db.Entry.ToList();
+                var frames = db.FrameDatas.ToList();
+                var qualifiers = db.TrophyQualifiers.ToList().ToLocalQualifierList();
+                foreach (var q in qualifiers)
+                {
+                    q.Rank = 1 + qualifiers.Count(x => x.DivisionId == q.DivisionId && (x.Total ?? 0) > (q.Total ?? 0));
+                }
 
-        public void DownloadRecords() => throw new NotImplementedException();
+                var carnival = new WebCarnival
+                {
+                    EventGuid = c.ChampionshipGuid,
+                    Title = c.Title,
+                    StartDate = c.StartDate,
+                    Venue = c.VenueName,
+                    ContactName = c.DirectorName,
+                    ContactText = c.DirectorContact,
+                    SquadCost = c.SquadCost,
+                    AllEventsCost = c.AllEventsCost,
+                    Organisation = c.Organisation,
+                    Slug = c.Slug,
+                    Wipefirst = wipeFirst,
+                    Bowlers = db.Bowler.ToList().Select(b => new WebCarnivalBowler
+                    {
+                        BowlerId = b.BowlerId, Surname = b.Surname, Firstname = b.Firstname, DivisionId = b.Division, GenderId = b.Gender,
+                        Average = b.Average, Zone = b.Zone, MemberNumber = b.MemberNumber, CardData = b.CardData,
+                    }).ToList(),
+                    Series = db.Series.ToList().Select(s => new WebSeries
+                    {
+                        SeriesId = s.SeriesId, BowlerId = s.BowlerId, EntryNumber = s.EntryNumber, Position = s.Position,
+                        Score1 = s.Score1 ?? 0, Score2 = s.Score2 ?? 0, Score3 = s.Score3 ?? 0, Total = s.Total ?? 0,
+                        Frames1 = ToWebFrameData(frames.FirstOrDefault(f => f.SeriesId == s.SeriesId && f.Game == 1)),
+                        Frames2 = ToWebFrameData(frames.FirstOrDefault(f => f.SeriesId == s.SeriesId && f.Game == 2)),
+                        Frames3 = ToWebFrameData(frames.FirstOrDefault(f => f.SeriesId == s.SeriesId && f.Game == 3)),
+                    }).ToList(),
+                    Entries = entries.Select(e => new WebEntry
+                    {
+                        Number = e.EntryNumber, DivisionId = e.Division, GenderId = e.Gender ?? 0, Size = e.Size, Grade = e.Grade, SquadGuid = e.Squad,
+                        TotalScore = e.TotalScore, Lane = e.Lane, Name = e.Name,
+                        Bowler1 = e.Bowler1, Bowler2 = e.Bowler2, Bowler3 = e.Bowler3, Bowler4 = e.Bowler4, Bowler5 = e.Bowler5, Bowler6 = e.Bowler6,
+                    }).ToList(),
+                    Squads = db.Squad.ToList().Select(sq => ToWebSquad(sq, entries.Where(e => e.Squad == sq.SquadGuid).ToList(), c.SquadCost)).ToList(),
+                    Events = db.TrophyEvents.ToList().Select(t => new WebTrophyEvent { EventId = t.EventId, Letter = t.Letter, Name = t.Name }).ToList(),
+                    Divisions = db.TrophyEventDivisions.ToList().Select(d => new WebTrophyDivision
+                    {
+                        EventId = d.EventId, DivisionId = d.DivisionId, Name = d.Name, IsHandicap = d.HandicapPercentage > 0, Cut = d.CutNumber ?? 0,
+                    }).ToList(),
+                    Qualifying = qualifiers.Select(q => new WebTrophyQualifying
+                    {
+                        BowlerId = q.BowlerId, QualifierId = q.QualifierId, DivisionId = q.DivisionId, EntryNumber = q.EntryNumber, Scratch = q.Scratch,
+                        Handicap = q.Handicap, Total = q.Total, AutoQualify = q.AutoQualify, RepStatus = q.RepStatus, Rank = q.Rank,
+                        BestGame = q.BestGame, Average = q.Average,
+                    }).ToList(),
+                    GradeOverrides = db.GradeOverrides.ToList().Select(g => new WebGradeOverride { Grade = g.Grade, Override = g.Override, Code = g.Code }).ToList(),
+                };
 
-        public List<AverageVerification> VerifyAverages(IEnumerable<AverageVerification> queryList) => throw new NotImplementedException();
+                try
+                {
+                    if (!new WebApiClient(WebTarget(c), webid, webpass).Publish(carnival)) return false;
+                }
+                catch (WebException e)
+                {
+                    Logger.Error(e);
+                    return false;
+                }
+                c.LastWebSync = DateTime.Now;
+                db.SubmitChanges();
+                return true;
+            }
+        });
+
+        private static WebFrameData ToWebFrameData(FrameData f) => f == null ? null : new WebFrameData
+        {
+            RowNumber = f.FrameDataId,
+            Frame1_1 = f.F1_1 ?? 0, Frame1_2 = f.F1_2 ?? 0, Frame2_1 = f.F2_1 ?? 0, Frame2_2 = f.F2_2 ?? 0,
+            Frame3_1 = f.F3_1 ?? 0, Frame3_2 = f.F3_2 ?? 0, Frame4_1 = f.F4_1 ?? 0, Frame4_2 = f.F4_2 ?? 0,
+            Frame5_1 = f.F5_1 ?? 0, Frame5_2 = f.F5_2 ?? 0, Frame6_1 = f.F6_1 ?? 0, Frame6_2 = f.F6_2 ?? 0,
+            Frame7_1 = f.F7_1 ?? 0, Frame7_2 = f.F7_2 ?? 0, Frame8_1 = f.F8_1 ?? 0, Frame8_2 = f.F8_2 ?? 0,
+            Frame9_1 = f.F9_1 ?? 0, Frame9_2 = f.F9_2 ?? 0, Frame10_1 = f.F10_1 ?? 0, Frame10_2 = f.F10_2 ?? 0, Frame10_3 = f.F10_3 ?? 0,
+        };
+
+        /// <summary>A squad's lanes, cost, entries by size and free places, as the web site shows them.</summary>
+        private static WebSquad ToWebSquad(Squad squad, List<Entry> entries, decimal? squadCost)
+        {
+            var lanes = squad.RightLane - squad.LeftLane + 1;
+            var bowlers = entries.Sum(e => new[] { e.Bowler1, e.Bowler2, e.Bowler3, e.Bowler4, e.Bowler5, e.Bowler6 }.Count(x => x.HasValue));
+            var free = lanes / 2 * squad.MaxPerPair - bowlers;
+            var teams = squad.AllowTrios == true || squad.AllowFours == true || squad.AllowFives == true;
+            return new WebSquad
+            {
+                SquadGuid = squad.SquadGuid,
+                StartDate = squad.StartDate,
+                Lanes = lanes,
+                Cost = squad.SquadCostOverride ?? squadCost ?? 0,
+                InSingles = entries.Count(e => e.Size == 1),
+                InDoubles = entries.Count(e => e.Size == 2),
+                InTeams = entries.Count(e => e.Size >= 3),
+                FreeSingles = squad.AllowSingles == true ? free : 0,
+                FreeDoubles = squad.AllowDoubles == true ? free / 2 : 0,
+                FreeTeams = teams ? free / 3 : 0,
+            };
+        }
+
+        public bool ActivateCarnival(string id, string pass) => Guard(() =>
+        {
+            using (var db = Open())
+            {
+                var c = db.Configuration.First();
+                var request = new CarnivalActivationRequest
+                {
+                    Title = c.Title,
+                    StartDate = c.StartDate,
+                    Director = c.DirectorName,
+                    Slug = c.Slug,
+                    SoftwareVersion = typeof(ChampionshipService).Assembly.GetName().Version.ToString(),
+                    Guid = c.ChampionshipGuid,
+                };
+                string code;
+                try
+                {
+                    code = new WebApiClient(WebTarget(c), id, pass).Activate(request);
+                }
+                catch (WebException e)
+                {
+                    Logger.Error(e);
+                    return false;
+                }
+                if (code == null) return false;
+                c.ActivationCode = JsonConvert.DeserializeObject<string>(code);
+                c.ActivationDate = DateTime.Now;
+                db.SubmitChanges();
+                return true;
+            }
+        });
+
+        public void DownloadRecords() => Guard(() =>
+        {
+            using (var db = Open())
+            {
+                var records = new WebApiClient(WebTarget(db.Configuration.First())).Records();
+                db.Records.DeleteAllOnSubmit(db.Records);
+                db.SubmitChanges();
+                var rows = records.Select(r =>
+                {
+                    var row = new Record();
+                    CopyRecord(r, row);
+                    return row;
+                }).ToList();
+                db.Records.InsertAllOnSubmit(rows);
+                db.SubmitChanges();
+                foreach (var saved in rows.ToLocalRecordList()) Push(x => x.RecordUpserted(saved));
+            }
+        });
+
+        public List<AverageVerification> VerifyAverages(IEnumerable<AverageVerification> queryList) => Guard(() =>
+        {
+            using (var db = Open())
+            {
+                var c = db.Configuration.First();
+                var client = new WebApiClient(WebTarget(c));
+                var rv = new List<AverageVerification>();
+                foreach (var query in queryList)
+                {
+                    if (query.CutoffDate == default(DateTime)) query.CutoffDate = c.AvgCutoffDate ?? DateTime.Today;
+                    if (query.MinimumGames == 0) query.MinimumGames = c.AvgCutoffGames ?? 24;
+                    var member = client.Averages(query.MemberNumber);
+                    query.AllAverages = new Dictionary<string, double>();
+                    if (member != null)
+                    {
+                        query.MemberName = member.MemberName;
+                        foreach (var league in member.Leagues) query.AllAverages[league.League] = league.Average;
+                        var counting = member.Leagues.Where(x => x.EndDate <= query.CutoffDate && x.Games >= query.MinimumGames).ToList();
+                        query.BestTprAverage = counting.Count == 0 ? 0 : counting.Max(x => x.Average);
+                        query.IsVerified = counting.Count > 0 && query.EnteringAverage >= Math.Floor(query.BestTprAverage);
+                    }
+                    rv.Add(query);
+                }
+                return rv;
+            }
+        });
 
         #endregion
     }

@@ -22,80 +22,72 @@ namespace Simpler.Championships.Service.Tests
         [Fact]
         public void HeartbeatAnswersTheTime()
         {
-            using (var desk = new Desk())
-            {
-                Assert.True(Math.Abs((desk.Service.Heartbeat() - DateTime.Now).TotalMinutes) < 1);
-            }
+            var desk = service.Desk;
+            Assert.True(Math.Abs((desk.Service.Heartbeat() - DateTime.Now).TotalMinutes) < 1);
         }
 
         [Fact]
         public void ANewChampionshipIsSavedListedAndLoadedBack()
         {
-            using (var desk = new Desk())
-            using (var other = new Desk())
+            var desk = service.Desk;
+            var other = service.Other;
+            var file = "open-" + Guid.NewGuid().ToString("N") + ".sdf";
+            var championship = new LocalChampionship
             {
-                var file = "open-" + Guid.NewGuid().ToString("N") + ".sdf";
-                var championship = new LocalChampionship
-                {
-                    Title = "Summer Open",
-                    DataFile = file,
-                    StartDate = new DateTime(2027, 1, 9, 9, 30, 0),
-                    Director = "A. Director",
-                    CostSquad = 45.5m,
-                    Slug = "summer",
-                    WebTarget = TargetEnvironment.Staging,
-                    AverageCutoffGames = 30,
-                    Gradings = new List<Grading> { new Grading { Division = 1, Gender = 2, Size = 1, Open = 200, A = 180 } },
-                    Overrides = new List<GradeOverride> { new GradeOverride { Grade = "A", Override = "Premier", Code = "P" } },
-                };
+                Title = "Summer Open",
+                DataFile = file,
+                StartDate = new DateTime(2027, 1, 9, 9, 30, 0),
+                Director = "A. Director",
+                CostSquad = 45.5m,
+                Slug = "summer",
+                WebTarget = TargetEnvironment.Staging,
+                AverageCutoffGames = 30,
+                Gradings = new List<Grading> { new Grading { Division = 1, Gender = 2, Size = 1, Open = 200, A = 180 } },
+                Overrides = new List<GradeOverride> { new GradeOverride { Grade = "A", Override = "Premier", Code = "P" } },
+            };
 
-                Assert.True(desk.Service.SaveChampionship(championship));
-                Assert.Equal("Summer Open", other.Next<LocalChampionship>("ChampionshipUpserted").Title);
+            Assert.True(desk.Service.SaveChampionship(championship));
+            Assert.Equal("Summer Open", other.Next<LocalChampionship>("ChampionshipUpserted", x => x.DataFile == file).Title);
 
-                var listed = desk.Service.ListChampionships().Single(x => x.DataFile == file);
-                Assert.Equal("Summer Open", listed.Title);
-                Assert.Equal(championship.StartDate, listed.Start);
+            var listed = desk.Service.ListChampionships().Single(x => x.DataFile == file);
+            Assert.Equal("Summer Open", listed.Title);
+            Assert.Equal(championship.StartDate, listed.Start);
 
-                var loaded = desk.Service.LoadChampionship(file);
-                Assert.Equal(45.5m, loaded.CostSquad);
-                Assert.Equal("A. Director", loaded.Director);
-                Assert.Equal(TargetEnvironment.Staging, loaded.WebTarget);
-                Assert.Equal(30, loaded.AverageCutoffGames);
-                Assert.NotEqual(Guid.Empty, loaded.ChampionshipGuid);
-                Assert.False(loaded.IsActivated);
-                Assert.Equal(180, loaded.Gradings.Single().A);
-                Assert.Equal("Premier", loaded.Overrides.Single().Override);
+            var loaded = desk.Service.LoadChampionship(file);
+            Assert.Equal(45.5m, loaded.CostSquad);
+            Assert.Equal("A. Director", loaded.Director);
+            Assert.Equal(TargetEnvironment.Staging, loaded.WebTarget);
+            Assert.Equal(30, loaded.AverageCutoffGames);
+            Assert.NotEqual(Guid.Empty, loaded.ChampionshipGuid);
+            Assert.False(loaded.IsActivated);
+            Assert.Equal(180, loaded.Gradings.Single().A);
+            Assert.Equal("Premier", loaded.Overrides.Single().Override);
 
-                loaded.Title = "Summer Open 2027";
-                loaded.Gradings.Clear();
-                Assert.True(desk.Service.SaveChampionship(loaded));
-                var again = desk.Service.LoadChampionship(file);
-                Assert.Equal("Summer Open 2027", again.Title);
-                Assert.Equal(loaded.ChampionshipGuid, again.ChampionshipGuid);
-                Assert.Empty(again.Gradings);
-            }
+            loaded.Title = "Summer Open 2027";
+            loaded.Gradings.Clear();
+            Assert.True(desk.Service.SaveChampionship(loaded));
+            var again = desk.Service.LoadChampionship(file);
+            Assert.Equal("Summer Open 2027", again.Title);
+            Assert.Equal(loaded.ChampionshipGuid, again.ChampionshipGuid);
+            Assert.Empty(again.Gradings);
         }
 
         [Fact]
         public void AChampionshipWithoutTitleIsRefused()
         {
-            using (var desk = new Desk())
-            {
-                Assert.False(desk.Service.SaveChampionship(new LocalChampionship { DataFile = "untitled-" + Guid.NewGuid().ToString("N") + ".sdf" }));
-                Assert.True(desk.Service.Heartbeat() > DateTime.MinValue);
-            }
+            var desk = service.Desk;
+            Assert.False(desk.Service.SaveChampionship(new LocalChampionship { DataFile = "untitled-" + Guid.NewGuid().ToString("N") + ".sdf" }));
+            Assert.True(desk.Service.Heartbeat() > DateTime.MinValue);
         }
 
         [Fact]
         public void AMissingFileLoadsNothingAndKeepsTheLoadedChampionship()
         {
-            using (var desk = new Desk())
-            {
-                var loaded = desk.Service.StartNew("Kept");
-                Assert.Null(desk.Service.LoadChampionship("missing.sdf"));
-                desk.Service.SetWebTarget(1);
-                Assert.Equal(loaded.Title, desk.Next<LocalChampionship>("ChampionshipUpserted").Title);
-            }
+            var desk = service.Desk;
+            var loaded = service.StartNew("Kept");
+            Assert.Null(desk.Service.LoadChampionship("missing.sdf"));
+            desk.Service.SetWebTarget(1);
+            Assert.Equal(loaded.Title, desk.Next<LocalChampionship>("ChampionshipUpserted").Title);
         }
 
         [Fact]
@@ -103,42 +95,36 @@ namespace Simpler.Championships.Service.Tests
         {
             var file = "broken-" + Guid.NewGuid().ToString("N") + ".sdf";
             File.WriteAllText(Path.Combine(service.DataFolder, file), "not a database");
-            using (var desk = new Desk())
-            {
-                Assert.DoesNotContain(desk.Service.ListChampionships(), x => x.DataFile == file);
-            }
+            var desk = service.Desk;
+            Assert.DoesNotContain(desk.Service.ListChampionships(), x => x.DataFile == file);
         }
 
         [Fact]
         public void SetWebTargetIsSavedAndPushed()
         {
-            using (var desk = new Desk())
-            using (var other = new Desk())
-            {
-                var loaded = desk.Service.StartNew();
-                other.Clear();
-                desk.Service.SetWebTarget((int)TargetEnvironment.Development);
-                Assert.Equal(TargetEnvironment.Development, other.Next<LocalChampionship>("ChampionshipUpserted").WebTarget);
-                Assert.Equal(TargetEnvironment.Development, desk.Service.LoadChampionship(loaded.DataFile).WebTarget);
-            }
+            var desk = service.Desk;
+            var other = service.Other;
+            var loaded = service.StartNew();
+            other.Clear();
+            desk.Service.SetWebTarget((int)TargetEnvironment.Development);
+            Assert.Equal(TargetEnvironment.Development, other.Next<LocalChampionship>("ChampionshipUpserted").WebTarget);
+            Assert.Equal(TargetEnvironment.Development, desk.Service.LoadChampionship(loaded.DataFile).WebTarget);
         }
 
         [Fact]
         public void ABlankChampionshipHasTwentyPayoutRowsEachSharingAHundred()
         {
-            using (var desk = new Desk())
+            var desk = service.Desk;
+            service.StartNew();
+            var payouts = desk.Service.ListPayoutDistributions();
+            Assert.Equal(Enumerable.Range(1, 20), payouts.Select(x => x.Places));
+            foreach (var p in payouts)
             {
-                desk.Service.StartNew();
-                var payouts = desk.Service.ListPayoutDistributions();
-                Assert.Equal(Enumerable.Range(1, 20), payouts.Select(x => x.Places));
-                foreach (var p in payouts)
-                {
-                    var shares = new[] { p.P1, p.P2, p.P3, p.P4, p.P5, p.P6, p.P7, p.P8, p.P9, p.P10, p.P11, p.P12, p.P13, p.P14, p.P15, p.P16, p.P17, p.P18, p.P19, p.P20 };
-                    Assert.Equal(100, shares.Sum());
-                    Assert.Equal(p.Places, shares.Count(x => x.HasValue));
-                }
-                Assert.Equal(new int?[] { 51, 33, 16 }, new[] { payouts[2].P1, payouts[2].P2, payouts[2].P3 });
+                var shares = new[] { p.P1, p.P2, p.P3, p.P4, p.P5, p.P6, p.P7, p.P8, p.P9, p.P10, p.P11, p.P12, p.P13, p.P14, p.P15, p.P16, p.P17, p.P18, p.P19, p.P20 };
+                Assert.Equal(100, shares.Sum());
+                Assert.Equal(p.Places, shares.Count(x => x.HasValue));
             }
+            Assert.Equal(new int?[] { 51, 33, 16 }, new[] { payouts[2].P1, payouts[2].P2, payouts[2].P3 });
         }
     }
 }

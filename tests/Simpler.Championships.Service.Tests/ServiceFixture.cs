@@ -13,6 +13,9 @@ namespace Simpler.Championships.Service.Tests
     public sealed class ServiceFixture : IDisposable
     {
         public const string Address = "net.tcp://localhost:8735/ChampionshipService";
+        public const string WebAccount = "carnival";
+        public const string WebPassword = "secret";
+        private readonly Process webSite;
         private readonly Process service;
 
         public ServiceFixture()
@@ -20,6 +23,8 @@ namespace Simpler.Championships.Service.Tests
             var folder = AppDomain.CurrentDomain.BaseDirectory;
             DataFolder = Path.Combine(folder, "data");
             BackupFolder = Path.Combine(folder, "backup");
+            WebData = Path.Combine(folder, "webdata");
+            webSite = Process.Start(new ProcessStartInfo("mono", $"WebApi.exe 8736 {WebAccount} {WebPassword} {WebData}") { WorkingDirectory = folder, UseShellExecute = false });
             service = Process.Start(new ProcessStartInfo("mono", "Simpler.Championships.Service.exe")
             {
                 WorkingDirectory = folder,
@@ -34,31 +39,47 @@ namespace Simpler.Championships.Service.Tests
                 if (DateTime.Now - started > TimeSpan.FromSeconds(60) || service.HasExited) throw new InvalidOperationException("The service did not start");
                 Thread.Sleep(100);
             }
+            Desk = new Desk();
+            Other = new Desk();
         }
+
+        /// <summary>
+        /// Saves a new championship file and loads it, as a desk starting a championship does. Both desks
+        /// then hold no callback from earlier work.
+        /// </summary>
+        public LocalChampionship StartNew(string title = "Test Open")
+        {
+            var file = "test-" + Guid.NewGuid().ToString("N") + ".sdf";
+            Assert.True(Desk.Service.SaveChampionship(new LocalChampionship { Title = title, DataFile = file, StartDate = new DateTime(2027, 1, 9, 9, 0, 0) }));
+            foreach (var desk in new[] { Desk, Other })
+            {
+                desk.Next<LocalChampionship>("ChampionshipUpserted", x => x.DataFile == file);
+                desk.Clear();
+            }
+            return Desk.Service.LoadChampionship(file);
+        }
+
+        /// <summary>Two desks kept open for the whole run, as desks are: one that calls, one that only listens.</summary>
+        public Desk Desk { get; private set; }
+        public Desk Other { get; private set; }
 
         public string DataFolder { get; }
         public string BackupFolder { get; }
+        public string WebData { get; }
         public ConcurrentQueue<string> Output { get; } = new ConcurrentQueue<string>();
 
         public void Dispose()
         {
+            Desk.Dispose();
+            Other.Dispose();
             service.Kill();
             service.WaitForExit();
-            foreach (var folder in new[] { DataFolder, BackupFolder })
+            webSite.Kill();
+            webSite.WaitForExit();
+            foreach (var folder in new[] { DataFolder, BackupFolder, WebData })
             {
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
-        }
-    }
-
-    internal static class Championships
-    {
-        /// <summary>Saves a new championship file and loads it, as a desk starting a championship does.</summary>
-        public static LocalChampionship StartNew(this IChampionshipService service, string title = "Test Open")
-        {
-            var file = "test-" + Guid.NewGuid().ToString("N") + ".sdf";
-            Assert.True(service.SaveChampionship(new LocalChampionship { Title = title, DataFile = file, StartDate = new DateTime(2027, 1, 9, 9, 0, 0) }));
-            return service.LoadChampionship(file);
         }
     }
 
@@ -84,13 +105,13 @@ namespace Simpler.Championships.Service.Tests
 
         public IChampionshipService Service { get; }
 
-        /// <summary>Waits for the next callback of that name, skipping others, and gives its argument.</summary>
-        public T Next<T>(string callback)
+        /// <summary>Waits for the next callback of that name (and match), skipping others, and gives its argument.</summary>
+        public T Next<T>(string callback, Func<T, bool> match = null)
         {
             Tuple<string, object> item;
             while (received.TryTake(out item, TimeSpan.FromSeconds(20)))
             {
-                if (item.Item1 == callback) return (T)item.Item2;
+                if (item.Item1 == callback && (match == null || match((T)item.Item2))) return (T)item.Item2;
             }
             throw new TimeoutException("No " + callback + " arrived");
         }
