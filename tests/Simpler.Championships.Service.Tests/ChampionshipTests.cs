@@ -27,6 +27,12 @@ namespace Simpler.Championships.Service.Tests
         }
 
         [Fact]
+        public void AnOperationBeforeAnyChampionshipIsLoadedAnswersWithAFault()
+        {
+            Assert.Equal("No championship is loaded.", service.FaultBeforeLoading?.Message);
+        }
+
+        [Fact]
         public void ANewChampionshipIsSavedListedAndLoadedBack()
         {
             var desk = service.Desk;

@@ -41,7 +41,18 @@ namespace Simpler.Championships.Service.Tests
             }
             Desk = new Desk();
             Other = new Desk();
+            try
+            {
+                Desk.Service.ListBowlers();
+            }
+            catch (FaultException e)
+            {
+                FaultBeforeLoading = e;
+            }
         }
+
+        /// <summary>What the first call of the run, made before any championship is loaded, answered.</summary>
+        public FaultException FaultBeforeLoading { get; }
 
         /// <summary>
         /// Saves a new championship file and loads it, as a desk starting a championship does. Both desks
