@@ -5,6 +5,7 @@ using System.Net;
 using System.Text;
 using Newtonsoft.Json;
 using Simpler.Championships.Service.Transport;
+using Simpler.Championships.Service.Transport.WebApi;
 using Simpler.Tenpin.Integration;
 using ConfigurationManager = System.Configuration.ConfigurationManager;
 
@@ -26,10 +27,10 @@ namespace Simpler.Championships.Service.RemoteData
         }
 
         /// <summary>Posts a carnival; true when the site accepts it.</summary>
-        public bool Publish(object carnival) => Post("api/carnival", carnival) != null;
+        public bool Publish(WebCarnival carnival) => Post("api/carnival", carnival) != null;
 
         /// <summary>Asks the site to activate a carnival; the activation code it answers, or null when refused.</summary>
-        public string Activate(object request) => Post("api/carnival/activate", request);
+        public string Activate(CarnivalActivationRequest request) => Post("api/carnival/activate", request);
 
         public List<LocalRecord> Records() => JsonConvert.DeserializeObject<List<LocalRecord>>(Get("api/records"));
 
