@@ -71,7 +71,7 @@ namespace Simpler.Championships.Service.BaseData
         /// <summary>
         /// Column of one fixed-width character.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Code", DbType="nchar(1) NULL", CanBeNull=false)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Code", DbType="nchar(1) NULL")]
         public string Code
         {
             get

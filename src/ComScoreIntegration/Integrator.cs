@@ -29,8 +29,8 @@ namespace Simpler.Championships.Service.ComScoreIntegration
 
         /// <summary>
         /// Returns false if no template folder is found or a file step fails. Returns true without
-        /// writing anything if the event folder already exists, so an event is only populated on
-        /// its first call.
+        /// writing anything if the event folder already holds its renamed tables, so an event is
+        /// only populated once. A folder left by a failed call is cleared and populated again.
         /// </summary>
         public static bool CreateEvent(string code, ChampionshipDb db)
         {
@@ -48,10 +48,12 @@ namespace Simpler.Championships.Service.ComScoreIntegration
 
 
             var eventfolder = $"{folderlocation}\\{code}";
-            // An existing folder is left as it is, so calling this again for the same code never
-            // adds duplicate rows.
-            if(!Directory.Exists(eventfolder))
+            // A finished event is left as it is, so calling this again for the same code never
+            // adds duplicate rows. The teams table is renamed last, so it marks a finished event.
+            if(!File.Exists(eventfolder + @"\teams." + code))
             {
+                if (Directory.Exists(eventfolder))
+                    Directory.Delete(eventfolder, true);
                 try
                 {
                     Directory.CreateDirectory(eventfolder);

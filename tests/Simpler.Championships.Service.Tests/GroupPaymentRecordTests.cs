@@ -103,6 +103,21 @@ namespace Simpler.Championships.Service.Tests
             Assert.False(desk.Service.ComScoreFullPush("ABC"));
             Assert.Contains("Unable to find comscore or a P drive", string.Join("\n", service.Output));
             Assert.Equal("ABC", desk.Service.LoadChampionship(file).ComScoreCode);
+
+            // Under Mono the P drive fallback is a folder of that name beside the service. Without its
+            // template tables the push fails, and a second try must not take the half-made event folder as done.
+            var template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"P:\bowldbf\");
+            Directory.CreateDirectory(template);
+            try
+            {
+                Assert.False(desk.Service.ComScoreFullPush("ABC"));
+                Assert.False(desk.Service.ComScoreFullPush("ABC"));
+            }
+            finally
+            {
+                Directory.Delete(template, true);
+                Directory.Delete(template + @"\ABC", true);
+            }
         }
     }
 }

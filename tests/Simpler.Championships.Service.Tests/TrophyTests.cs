@@ -68,6 +68,24 @@ namespace Simpler.Championships.Service.Tests
         }
 
         [Fact]
+        public void ABowlerWhoAlsoAutoQualifiesInATwoSquadDivisionKeepsTheBestGameOfTheEntry()
+        {
+            var desk = service.Desk;
+            service.StartNew();
+            var eventId = NewEvent(desk);
+            desk.Service.SaveTrophyDivision(new LocalTrophyDivision { EventId = eventId, Name = "Open", QualifyingCount = 2 });
+            var divisionId = desk.Next<LocalTrophyDivision>("TrophyDivisionUpserted").DivisionId;
+            var bowled = Bowled(desk.Service, "Auto", 190, 200, 230, 190);
+            desk.Service.SaveTrophyQualifiers(new List<LocalQualifier>
+            {
+                new LocalQualifier { DivisionId = divisionId, BowlerId = bowled.BowlerId, EntryNumber = bowled.EntryNumber },
+                new LocalQualifier { DivisionId = divisionId, BowlerId = bowled.BowlerId, AutoQualify = 1 },
+            });
+            var listed = desk.Service.ListTrophyQualifiers(eventId);
+            Assert.Equal(230, listed.Single(x => x.EntryNumber == bowled.EntryNumber).BestGame);
+        }
+
+        [Fact]
         public void ADivisionWithoutHandicapGivesScratchAndAnEntryQualifierSumsItsBowlers()
         {
             var desk = service.Desk;

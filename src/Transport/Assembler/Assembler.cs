@@ -163,8 +163,11 @@ namespace Simpler.Championships.Service.Transport.Assembler
                     Bowler6 = y.Bowler6 == null ? null : ToLocalSeries( y.Bowler06, y, 6 ),
                 };
             }
-            catch ( Exception )
+            catch ( Exception e )
             {
+                ChampionshipService.Logger.Error( "Error converting Entry" );
+                ChampionshipService.Logger.Error( e );
+
                 return new LocalEntry();
             }
         }
@@ -403,7 +406,7 @@ namespace Simpler.Championships.Service.Transport.Assembler
                                 return rv;
                             }
 
-                            var s2 = q.TrophyEventDivision.TrophyQualifiers.SingleOrDefault(x => x.QualifierId == q2.QualifierId).Entry.Series.SingleOrDefault(x => x.BowlerId == q.BowlerId);
+                            var s2 = q.TrophyEventDivision.TrophyQualifiers.SingleOrDefault(x => x.QualifierId == q2.QualifierId).Entry?.Series.SingleOrDefault(x => x.BowlerId == q.BowlerId);
 
                             if (s2 == null) s2 = new Series();
 
