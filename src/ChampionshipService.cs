@@ -430,13 +430,7 @@ namespace Simpler.Championships.Service
                 foreach (var result in scores)
                 {
                     if (!db.Entry.Any(x => x.EntryNumber == result.EntryNumber)) return false;
-                    var s = result.SeriesId == 0 ? null : db.Series.SingleOrDefault(x => x.SeriesId == result.SeriesId);
-                    s = s ?? db.Series.SingleOrDefault(x => x.EntryNumber == result.EntryNumber && x.BowlerId == result.BowlerId);
-                    if (s == null)
-                    {
-                        s = new Series { EntryNumber = result.EntryNumber, BowlerId = result.BowlerId, Position = result.Position };
-                        db.Series.InsertOnSubmit(s);
-                    }
+                    var s = FindSeries(db, result.SeriesId, result.EntryNumber, result.BowlerId, result.Position);
                     var games = new[] { result.Game1, result.Game2, result.Game3 };
                     s.Score1 = result.Game1;
                     s.Score2 = result.Game2;
@@ -461,17 +455,24 @@ namespace Simpler.Championships.Service
             }
         }, false);
 
+        /// <summary>The series of that id, else the bowler's series in the entry, else a new one for the caller to submit.</summary>
+        private static Series FindSeries(ChampionshipDb db, int series, int entry, int bowlerid, int position)
+        {
+            var s = series == 0 ? null : db.Series.SingleOrDefault(x => x.SeriesId == series);
+            s = s ?? db.Series.SingleOrDefault(x => x.EntryNumber == entry && x.BowlerId == bowlerid);
+            if (s == null)
+            {
+                s = new Series { EntryNumber = entry, BowlerId = bowlerid, Position = position };
+                db.Series.InsertOnSubmit(s);
+            }
+            return s;
+        }
+
         public void SaveCheckin(int series, bool isIn, int bowlerid, int entry, int position) => Guard(() =>
         {
             using (var db = Open())
             {
-                var s = series == 0 ? null : db.Series.SingleOrDefault(x => x.SeriesId == series);
-                s = s ?? db.Series.SingleOrDefault(x => x.EntryNumber == entry && x.BowlerId == bowlerid);
-                if (s == null)
-                {
-                    s = new Series { EntryNumber = entry, BowlerId = bowlerid, Position = position };
-                    db.Series.InsertOnSubmit(s);
-                }
+                var s = FindSeries(db, series, entry, bowlerid, position);
                 s.IsCheckedIn = isIn;
                 db.SubmitChanges();
 
@@ -638,23 +639,15 @@ namespace Simpler.Championships.Service
             return true;
         }, false);
 
-        public bool ComScoreFullPush(string code) => Guard(() =>
+        public bool ComScoreFullPush(string code) => Attempt(() =>
         {
             using (var db = Open())
             {
-                try
-                {
-                    db.Configuration.First().ComScoreCode = code;
-                    db.SubmitChanges();
-                    return Integrator.CreateEvent(code, db);
-                }
-                catch (Exception e)
-                {
-                    Logger.Error(e);
-                    return false;
-                }
+                db.Configuration.First().ComScoreCode = code;
+                db.SubmitChanges();
+                return Integrator.CreateEvent(code, db);
             }
-        });
+        }, false);
 
         #endregion
 
