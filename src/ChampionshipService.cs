@@ -820,7 +820,7 @@ namespace Simpler.Championships.Service
                         var series = entry.Series.SingleOrDefault(x => x.BowlerId == q.BowlerId);
                         scratch = series?.Total;
                         games = series == null ? 0 : new[] { series.Score1, series.Score2, series.Score3 }.Count(x => x.HasValue);
-                        average = q.Bowler1.Average;
+                        average = q.Bowler.Average;
                     }
 
                     var handicap = 0;

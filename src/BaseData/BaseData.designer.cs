@@ -52,29 +52,29 @@ namespace Simpler.Championships.Service.BaseData
 
 		private EntityRef<Squad> _Squad1;
 
-		private EntityRef<Bowler> _Bowler;
+		private EntityRef<Bowler> _Bowler01;
 
-		private EntityRef<Bowler> _Bowler7;
+		private EntityRef<Bowler> _Bowler02;
 
-		private EntityRef<Bowler> _Bowler8;
+		private EntityRef<Bowler> _Bowler03;
 
-		private EntityRef<Bowler> _Bowler9;
+		private EntityRef<Bowler> _Bowler04;
 
-		private EntityRef<Bowler> _Bowler10;
+		private EntityRef<Bowler> _Bowler05;
 
-		private EntityRef<Bowler> _Bowler11;
+		private EntityRef<Bowler> _Bowler06;
 
     public Entry()
     {
 			this._Series = new EntitySet<Series>(new Action<Series>(this.attach_Series), new Action<Series>(this.detach_Series));
 			this._TrophyQualifiers = new EntitySet<TrophyQualifier>(new Action<TrophyQualifier>(this.attach_TrophyQualifiers), new Action<TrophyQualifier>(this.detach_TrophyQualifiers));
       this._Squad1 = default(EntityRef<Squad>);
-      this._Bowler = default(EntityRef<Bowler>);
-      this._Bowler7 = default(EntityRef<Bowler>);
-      this._Bowler8 = default(EntityRef<Bowler>);
-      this._Bowler9 = default(EntityRef<Bowler>);
-      this._Bowler10 = default(EntityRef<Bowler>);
-      this._Bowler11 = default(EntityRef<Bowler>);
+      this._Bowler01 = default(EntityRef<Bowler>);
+      this._Bowler02 = default(EntityRef<Bowler>);
+      this._Bowler03 = default(EntityRef<Bowler>);
+      this._Bowler04 = default(EntityRef<Bowler>);
+      this._Bowler05 = default(EntityRef<Bowler>);
+      this._Bowler06 = default(EntityRef<Bowler>);
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_EntryNumber", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
@@ -200,7 +200,7 @@ namespace Simpler.Championships.Service.BaseData
 			{
 				if ((this._Bowler1 != value))
 				{
-					if (this._Bowler.HasLoadedOrAssignedValue)
+					if (this._Bowler01.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -222,7 +222,7 @@ namespace Simpler.Championships.Service.BaseData
 			{
 				if ((this._Bowler2 != value))
 				{
-					if (this._Bowler7.HasLoadedOrAssignedValue)
+					if (this._Bowler02.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -244,7 +244,7 @@ namespace Simpler.Championships.Service.BaseData
 			{
 				if ((this._Bowler3 != value))
 				{
-					if (this._Bowler8.HasLoadedOrAssignedValue)
+					if (this._Bowler03.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -266,7 +266,7 @@ namespace Simpler.Championships.Service.BaseData
 			{
 				if ((this._Bowler4 != value))
 				{
-					if (this._Bowler9.HasLoadedOrAssignedValue)
+					if (this._Bowler04.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -288,7 +288,7 @@ namespace Simpler.Championships.Service.BaseData
 			{
 				if ((this._Bowler5 != value))
 				{
-					if (this._Bowler10.HasLoadedOrAssignedValue)
+					if (this._Bowler05.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -310,7 +310,7 @@ namespace Simpler.Championships.Service.BaseData
 			{
 				if ((this._Bowler6 != value))
 				{
-					if (this._Bowler11.HasLoadedOrAssignedValue)
+					if (this._Bowler06.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -453,26 +453,26 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry", Storage="_Bowler", ThisKey="Bowler1", OtherKey="BowlerId", IsForeignKey=true)]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry", Storage="_Bowler01", ThisKey="Bowler1", OtherKey="BowlerId", IsForeignKey=true)]
 		public Bowler Bowler01
 		{
 			get
 			{
-				return this._Bowler.Entity;
+				return this._Bowler01.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._Bowler.Entity;
+				Bowler previousValue = this._Bowler01.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler01.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Bowler.Entity = null;
+						this._Bowler01.Entity = null;
 						previousValue.Entries.Remove(this);
 					}
-					this._Bowler.Entity = value;
+					this._Bowler01.Entity = value;
 					if ((value != null))
 					{
 						value.Entries.Add(this);
@@ -487,26 +487,26 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry1", Storage="_Bowler7", ThisKey="Bowler2", OtherKey="BowlerId", IsForeignKey=true)]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry1", Storage="_Bowler02", ThisKey="Bowler2", OtherKey="BowlerId", IsForeignKey=true)]
 		public Bowler Bowler02
 		{
 			get
 			{
-				return this._Bowler7.Entity;
+				return this._Bowler02.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._Bowler7.Entity;
+				Bowler previousValue = this._Bowler02.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler7.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler02.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Bowler7.Entity = null;
+						this._Bowler02.Entity = null;
 						previousValue.Entries1.Remove(this);
 					}
-					this._Bowler7.Entity = value;
+					this._Bowler02.Entity = value;
 					if ((value != null))
 					{
 						value.Entries1.Add(this);
@@ -521,26 +521,26 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry2", Storage="_Bowler8", ThisKey="Bowler3", OtherKey="BowlerId", IsForeignKey=true)]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry2", Storage="_Bowler03", ThisKey="Bowler3", OtherKey="BowlerId", IsForeignKey=true)]
 		public Bowler Bowler03
 		{
 			get
 			{
-				return this._Bowler8.Entity;
+				return this._Bowler03.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._Bowler8.Entity;
+				Bowler previousValue = this._Bowler03.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler8.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler03.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Bowler8.Entity = null;
+						this._Bowler03.Entity = null;
 						previousValue.Entries2.Remove(this);
 					}
-					this._Bowler8.Entity = value;
+					this._Bowler03.Entity = value;
 					if ((value != null))
 					{
 						value.Entries2.Add(this);
@@ -555,26 +555,26 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry3", Storage="_Bowler9", ThisKey="Bowler4", OtherKey="BowlerId", IsForeignKey=true)]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry3", Storage="_Bowler04", ThisKey="Bowler4", OtherKey="BowlerId", IsForeignKey=true)]
 		public Bowler Bowler04
 		{
 			get
 			{
-				return this._Bowler9.Entity;
+				return this._Bowler04.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._Bowler9.Entity;
+				Bowler previousValue = this._Bowler04.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler9.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler04.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Bowler9.Entity = null;
+						this._Bowler04.Entity = null;
 						previousValue.Entries3.Remove(this);
 					}
-					this._Bowler9.Entity = value;
+					this._Bowler04.Entity = value;
 					if ((value != null))
 					{
 						value.Entries3.Add(this);
@@ -589,26 +589,26 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry4", Storage="_Bowler10", ThisKey="Bowler5", OtherKey="BowlerId", IsForeignKey=true)]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry4", Storage="_Bowler05", ThisKey="Bowler5", OtherKey="BowlerId", IsForeignKey=true)]
 		public Bowler Bowler05
 		{
 			get
 			{
-				return this._Bowler10.Entity;
+				return this._Bowler05.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._Bowler10.Entity;
+				Bowler previousValue = this._Bowler05.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler10.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler05.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Bowler10.Entity = null;
+						this._Bowler05.Entity = null;
 						previousValue.Entries4.Remove(this);
 					}
-					this._Bowler10.Entity = value;
+					this._Bowler05.Entity = value;
 					if ((value != null))
 					{
 						value.Entries4.Add(this);
@@ -623,26 +623,26 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry5", Storage="_Bowler11", ThisKey="Bowler6", OtherKey="BowlerId", IsForeignKey=true)]
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Entry5", Storage="_Bowler06", ThisKey="Bowler6", OtherKey="BowlerId", IsForeignKey=true)]
 		public Bowler Bowler06
 		{
 			get
 			{
-				return this._Bowler11.Entity;
+				return this._Bowler06.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._Bowler11.Entity;
+				Bowler previousValue = this._Bowler06.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler11.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler06.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Bowler11.Entity = null;
+						this._Bowler06.Entity = null;
 						previousValue.Entries5.Remove(this);
 					}
-					this._Bowler11.Entity = value;
+					this._Bowler06.Entity = value;
 					if ((value != null))
 					{
 						value.Entries5.Add(this);

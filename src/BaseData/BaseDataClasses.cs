@@ -903,39 +903,37 @@ namespace Simpler.Championships.Service.BaseData
         private void attach_Series(Series entity)
         {
             this.SendPropertyChanging();
-            // Series uses BowlerBowler as its reference back to the bowler.
-            entity.BowlerBowler = this;
+            entity.Bowler = this;
         }
 
         private void detach_Series(Series entity)
         {
             this.SendPropertyChanging();
-            entity.BowlerBowler = null;
+            entity.Bowler = null;
         }
 
         private void attach_Payments(Payment entity)
         {
             this.SendPropertyChanging();
-            // Payment and TrophyQualifier both use Bowler1 as their reference back to the bowler.
-            entity.Bowler1 = this;
+            entity.Bowler = this;
         }
 
         private void detach_Payments(Payment entity)
         {
             this.SendPropertyChanging();
-            entity.Bowler1 = null;
+            entity.Bowler = null;
         }
 
         private void attach_TrophyQualifiers(TrophyQualifier entity)
         {
             this.SendPropertyChanging();
-            entity.Bowler1 = this;
+            entity.Bowler = this;
         }
 
         private void detach_TrophyQualifiers(TrophyQualifier entity)
         {
             this.SendPropertyChanging();
-            entity.Bowler1 = null;
+            entity.Bowler = null;
         }
     }
     #endregion

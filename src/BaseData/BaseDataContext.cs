@@ -22,7 +22,7 @@ namespace Simpler.Championships.Service.BaseData
 
 		private int _DivisionId;
 
-		private int _Bowler;
+		private int _BowlerId;
 
 		private System.Nullable<int> _EntryNumber;
 
@@ -38,7 +38,7 @@ namespace Simpler.Championships.Service.BaseData
 
 		private EntityRef<TrophyEventDivision> _TrophyEventDivision;
 
-		private EntityRef<Bowler> _Bowler1;
+		private EntityRef<Bowler> _Bowler;
 
 		private EntityRef<Entry> _Entry;
 
@@ -50,7 +50,7 @@ namespace Simpler.Championships.Service.BaseData
 		{
 			this._QualifierPayments = default(System.Data.Linq.EntityRef<QualifierPayment>);
 			this._TrophyEventDivision = default(System.Data.Linq.EntityRef<TrophyEventDivision>);
-			this._Bowler1 = default(System.Data.Linq.EntityRef<Bowler>);
+			this._Bowler = default(System.Data.Linq.EntityRef<Bowler>);
 			this._Entry = default(System.Data.Linq.EntityRef<Entry>);
 		}
 
@@ -101,25 +101,24 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[Column(Storage="_Bowler")]
+		[Column(Storage="_BowlerId")]
 		public int BowlerId
 		{
 			get
 			{
-				return this._Bowler;
+				return this._BowlerId;
 			}
 			set
 			{
-				if ((this._Bowler != value))
+				if ((this._BowlerId != value))
 				{
-					// BowlerId maps to the _Bowler field. It is locked in the same way once
-					// Bowler1 holds a loaded or assigned value.
-					if (this._Bowler1.HasLoadedOrAssignedValue)
+					// BowlerId is locked once Bowler holds a loaded or assigned value.
+					if (this._Bowler.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
 					this.SendPropertyChanging();
-					this._Bowler = value;
+					this._BowlerId = value;
 					this.SendPropertyChanged("BowlerId");
 				}
 			}
@@ -306,38 +305,38 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[Association(Name="Bowler_TrophyQualifier", Storage="_Bowler1", ThisKey="BowlerId", OtherKey="BowlerId", IsForeignKey=true)]
-		public Bowler Bowler1
+		[Association(Name="Bowler_TrophyQualifier", Storage="_Bowler", ThisKey="BowlerId", OtherKey="BowlerId", IsForeignKey=true)]
+		public Bowler Bowler
 		{
 			get
 			{
-				return this._Bowler1.Entity;
+				return this._Bowler.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._Bowler1.Entity;
+				Bowler previousValue = this._Bowler.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler1.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Bowler1.Entity = null;
+						this._Bowler.Entity = null;
 						previousValue.TrophyQualifiers.Remove(this);
 					}
-					this._Bowler1.Entity = value;
+					this._Bowler.Entity = value;
 					if ((value != null))
 					{
 						value.TrophyQualifiers.Add(this);
-						// The bowler's key goes into _Bowler directly, bypassing the BowlerId
-						// setter. The only change notification raised is for "Bowler1".
-						this._Bowler = value.BowlerId;
+						// The bowler's key goes into _BowlerId directly, bypassing the BowlerId
+						// setter. The only change notification raised is for "Bowler".
+						this._BowlerId = value.BowlerId;
 					}
 					else
 					{
-						this._Bowler = default(int);
+						this._BowlerId = default(int);
 					}
-					this.SendPropertyChanged("Bowler1");
+					this.SendPropertyChanged("Bowler");
 				}
 			}
 		}

@@ -12,7 +12,7 @@ namespace Simpler.Championships.Service.BaseData
 		
 		private int _GroupId;
 		
-		private int _BowlerNumber;
+		private int _BowlerId;
 		
 		private int _AccessLevel;
 		
@@ -62,20 +62,16 @@ namespace Simpler.Championships.Service.BaseData
 				}
 			}
 		}
-		/// <summary>
-		/// The property is named BowlerId but its field is _BowlerNumber; the association maps it
-		/// through the property name.
-		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BowlerNumber", IsPrimaryKey=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BowlerId", IsPrimaryKey=true)]
 		public int BowlerId
 		{
 			get
 			{
-				return this._BowlerNumber;
+				return this._BowlerId;
 			}
 			set
 			{
-				if ((this._BowlerNumber != value))
+				if ((this._BowlerId != value))
 				{
 					if (this._Bowler.HasLoadedOrAssignedValue)
 					{
@@ -83,7 +79,7 @@ namespace Simpler.Championships.Service.BaseData
 					}
 					this.OnBowlerIdChanging(value);
 					this.SendPropertyChanging();
-					this._BowlerNumber = value;
+					this._BowlerId = value;
 					this.SendPropertyChanged("BowlerId");
 					this.OnBowlerIdChanged();
 				}
@@ -177,11 +173,11 @@ namespace Simpler.Championships.Service.BaseData
 					if ((value != null))
 					{
 						value.BowlerGroups = this;
-						this._BowlerNumber = value.BowlerId;
+						this._BowlerId = value.BowlerId;
 					}
 					else
 					{
-						this._BowlerNumber = default(int);
+						this._BowlerId = default(int);
 					}
 					this.SendPropertyChanged("Bowler");
 				}

@@ -20,7 +20,7 @@ namespace Simpler.Championships.Service.BaseData {
 		
 		private decimal _Amount;
 		
-		private int _Bowler;
+		private int _BowlerId;
 		
 		private System.DateTime _TimeStamp;
 		
@@ -30,7 +30,7 @@ namespace Simpler.Championships.Service.BaseData {
 		
 		private EntityRef<SeriesPayment> _SeriesPayments;
 		
-		private EntityRef<Bowler> _Bowler1;
+		private EntityRef<Bowler> _Bowler;
 		
 		#region Extensibility Method Definitions
 		partial void OnPaymentIdChanging(int value);
@@ -51,7 +51,7 @@ namespace Simpler.Championships.Service.BaseData {
 		public Payment() {
 			this._QualifierPayments = default(EntityRef<QualifierPayment>);
 			this._SeriesPayments = default(EntityRef<SeriesPayment>);
-			this._Bowler1 = default(EntityRef<Bowler>);
+			this._Bowler = default(EntityRef<Bowler>);
 		}
 		
 		/// <summary>
@@ -90,21 +90,21 @@ namespace Simpler.Championships.Service.BaseData {
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Bowler")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BowlerId")]
 		public int BowlerId {
 			get {
-				return this._Bowler;
+				return this._BowlerId;
 			}
 			// Once the Bowler reference is loaded or assigned, the raw key is fixed. Change it
-			// through Bowler1 instead, or the exception below is thrown.
+			// through Bowler instead, or the exception below is thrown.
 			set {
-				if ((this._Bowler != value)) {
-					if (this._Bowler1.HasLoadedOrAssignedValue) {
+				if ((this._BowlerId != value)) {
+					if (this._Bowler.HasLoadedOrAssignedValue) {
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
 					this.OnBowlerIdChanging(value);
 					this.SendPropertyChanging();
-					this._Bowler = value;
+					this._BowlerId = value;
 					this.SendPropertyChanged("BowlerId");
 					this.OnBowlerIdChanged();
 				}
@@ -210,36 +210,36 @@ namespace Simpler.Championships.Service.BaseData {
 		/// Foreign-key side of the Bowler link. Assigning an entity also copies its BowlerId into
 		/// the raw key field; assigning null resets that field to 0.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Payment", Storage="_Bowler1", ThisKey="BowlerId", OtherKey="BowlerId", IsForeignKey=true)]
-		public Bowler Bowler1 {
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Payment", Storage="_Bowler", ThisKey="BowlerId", OtherKey="BowlerId", IsForeignKey=true)]
+		public Bowler Bowler {
 			get {
-				return this._Bowler1.Entity;
+				return this._Bowler.Entity;
 			}
 			set {
-				Bowler previousValue = this._Bowler1.Entity;
+				Bowler previousValue = this._Bowler.Entity;
 				if (((previousValue != value) 
-							|| (this._Bowler1.HasLoadedOrAssignedValue == false))) {
+							|| (this._Bowler.HasLoadedOrAssignedValue == false))) {
 					this.SendPropertyChanging();
 					// The old bowler is detached before the new one is attached so the entity
 					// never sits in two Payments collections at once.
 					if ((previousValue != null)) {
-						this._Bowler1.Entity = null;
+						this._Bowler.Entity = null;
 						// The reference is cleared before calling Remove, so when the collection's
 						// detach callback sets this property back to null, previousValue and value
 						// are both null and the guard stops any further recursion.
 						previousValue.Payments.Remove(this);
 					}
-					this._Bowler1.Entity = value;
+					this._Bowler.Entity = value;
 					if ((value != null)) {
 						value.Payments.Add(this);
 						// The backing field is written directly because the BowlerId setter would
-						// throw once _Bowler1 holds a value.
-						this._Bowler = value.BowlerId;
+						// throw once _Bowler holds a value.
+						this._BowlerId = value.BowlerId;
 					}
 					else {
-						this._Bowler = default(int);
+						this._BowlerId = default(int);
 					}
-					this.SendPropertyChanged("Bowler1");
+					this.SendPropertyChanged("Bowler");
 				}
 			}
 		}

@@ -17,8 +17,8 @@ namespace Simpler.Championships.Service.BaseData
 		/// <summary>
 		/// Despite the name, this backs the int identity key SeriesId, not a Guid.
 		/// </summary>
-		private int _SeriesGuid;
-		private int _Bowler;
+		private int _SeriesId;
+		private int _BowlerId;
 		private int _EntryNumber;
 		private System.Nullable<int> _Score1;
 		private System.Nullable<int> _Score2;
@@ -28,7 +28,7 @@ namespace Simpler.Championships.Service.BaseData
 		private int _Position;
 		private System.Nullable<bool> _IsCheckedIn;
 		private EntityRef<SeriesPayment> _SeriesPayments;
-		private EntityRef<Bowler> _BowlerBowler;
+		private EntityRef<Bowler> _Bowler;
 		private EntityRef<Entry> _Entry;
 		/// <summary>
 		/// Partial hooks with no body are removed at compile time, so each
@@ -61,7 +61,7 @@ namespace Simpler.Championships.Service.BaseData
 			// EntityRef is a struct, so these defaults leave each reference unloaded with
 			// HasLoadedOrAssignedValue false until a value is loaded or assigned.
 			this._SeriesPayments = default(EntityRef<SeriesPayment>);
-			this._BowlerBowler = default(EntityRef<Bowler>);
+			this._Bowler = default(EntityRef<Bowler>);
 			this._Entry = default(EntityRef<Entry>);
 			OnCreated();
 		}
@@ -69,50 +69,50 @@ namespace Simpler.Championships.Service.BaseData
 		/// The database assigns this key on insert, and AutoSync.OnInsert copies it back after
 		/// SubmitChanges, so it stays 0 on a new Series until then.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SeriesGuid", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL Identity", IsPrimaryKey=true, IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SeriesId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL Identity", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int SeriesId
 		{
 			get
 			{
-				return this._SeriesGuid;
+				return this._SeriesId;
 			}
 			set
 			{
 				// The equality guard keeps a repeat assignment from raising change events and
 				// marking the entity dirty.
-				if ((this._SeriesGuid != value))
+				if ((this._SeriesId != value))
 				{
 					this.OnSeriesIdChanging(value);
 					// Changing must be raised before the field is written so the tracker can
 					// snapshot the original value.
 					this.SendPropertyChanging();
-					this._SeriesGuid = value;
+					this._SeriesId = value;
 					this.SendPropertyChanged("SeriesId");
 					this.OnSeriesIdChanged();
 				}
 			}
 		}
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Bowler", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BowlerId", DbType="Int NOT NULL")]
 		public int BowlerId
 		{
 			get
 			{
-				return this._Bowler;
+				return this._BowlerId;
 			}
 			set
 			{
-				if ((this._Bowler != value))
+				if ((this._BowlerId != value))
 				{
-					// Once the BowlerBowler reference holds an entity, the raw key can no longer
-					// be set; change it through BowlerBowler or the key and reference would
+					// Once the Bowler reference holds an entity, the raw key can no longer
+					// be set; change it through Bowler or the key and reference would
 					// disagree.
-					if (this._BowlerBowler.HasLoadedOrAssignedValue)
+					if (this._Bowler.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
 					this.OnBowlerIdChanging(value);
 					this.SendPropertyChanging();
-					this._Bowler = value;
+					this._BowlerId = value;
 					this.SendPropertyChanged("BowlerId");
 					this.OnBowlerIdChanged();
 				}
@@ -321,42 +321,42 @@ namespace Simpler.Championships.Service.BaseData
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Series", Storage="_BowlerBowler", ThisKey="BowlerId", OtherKey="BowlerId", IsForeignKey=true)]
-		public Bowler BowlerBowler
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Bowler_Series", Storage="_Bowler", ThisKey="BowlerId", OtherKey="BowlerId", IsForeignKey=true)]
+		public Bowler Bowler
 		{
 			get
 			{
-				return this._BowlerBowler.Entity;
+				return this._Bowler.Entity;
 			}
 			set
 			{
-				Bowler previousValue = this._BowlerBowler.Entity;
+				Bowler previousValue = this._Bowler.Entity;
 				if (((previousValue != value) 
-							|| (this._BowlerBowler.HasLoadedOrAssignedValue == false)))
+							|| (this._Bowler.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._BowlerBowler.Entity = null;
+						this._Bowler.Entity = null;
 						// The old Bowler's Series collection must drop this row before the new
 						// link is made, or both bowlers would list it.
 						previousValue.Series.Remove(this);
 					}
-					this._BowlerBowler.Entity = value;
+					this._Bowler.Entity = value;
 					if ((value != null))
 					{
 						value.Series.Add(this);
 						// The key is copied from the new Bowler; if that Bowler is still unsaved
 						// its BowlerId may be 0 until insert.
-						this._Bowler = value.BowlerId;
+						this._BowlerId = value.BowlerId;
 					}
 					else
 					{
 						// Clearing the reference resets BowlerId to 0, which the NOT NULL column
 						// will take but which names no bowler.
-						this._Bowler = default(int);
+						this._BowlerId = default(int);
 					}
-					this.SendPropertyChanged("BowlerBowler");
+					this.SendPropertyChanged("Bowler");
 				}
 			}
 		}

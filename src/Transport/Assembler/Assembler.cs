@@ -367,7 +367,7 @@ namespace Simpler.Championships.Service.Transport.Assembler
 
                 else
                 {
-                    if (q.Bowler1 != null) rv.Average = q.Bowler1.Average;
+                    if (q.Bowler != null) rv.Average = q.Bowler.Average;
 
                     if (q.EntryNumber == null && q.AutoQualify > 0) rv.BestGame = 0;
 
