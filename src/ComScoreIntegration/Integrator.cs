@@ -91,7 +91,7 @@ namespace Simpler.Championships.Service.ComScoreIntegration
                         // singles two to a lane, rounding up. For example, 3 teams and 5 singles
                         // give 3 + round(2.5) = 6 lanes.
                         squadcommand.CommandText =
-                            $"INSERT INTO DATES ([DATE], [ROUND], TEAMS, WEEKS, LANES, SCHEDULE, ATTEND, [TIME]) VALUES('{squad.StartDate.ToString("dd/MM/yy")}', {squadnum}, {squad.Entries.Count()}, {1}, {squad.Entries.Count(x => x.Size >= 2) + (int)Math.Round(squad.Entries.Count(x => x.Size == 1) / 2d, 0, MidpointRounding.AwayFromZero)}, {1}, {5}, '{squad.StartDate.ToString("HH:mm")}')";
+                            $"INSERT INTO DATES ([DATE], [ROUND], TEAMS, WEEKS, LANES, SCHEDULE, ATTEND, [TIME]) VALUES('{squad.StartDate.ToString("dd/MM/yy")}', {squadnum}, {squad.Entries.Count()}, 1, {squad.Entries.Count(x => x.Size >= 2) + (int)Math.Round(squad.Entries.Count(x => x.Size == 1) / 2d, 0, MidpointRounding.AwayFromZero)}, 1, 5, '{squad.StartDate.ToString("HH:mm")}')";
                         squadcommand.ExecuteNonQuery();
 
                         
@@ -101,17 +101,17 @@ namespace Simpler.Championships.Service.ComScoreIntegration
                             // TITLE keeps the first 24 characters of "number: name". Single quotes
                             // are doubled after that cut so they stay literal inside the SQL
                             // string.
-                            var substring = $"{entry.EntryNumber}: {entry.Name}";
+                            var title = $"{entry.EntryNumber}: {entry.Name}";
 
 
                             var teamscommand = con.CreateCommand();
                             teamscommand.CommandText =
-                                $"INSERT INTO TEAMS(TITLE,SQUAD, TEAMTYPE, SCRATCHHCP, TEAMSEX) VALUES('{substring.Substring(0, substring.Length > 24 ? 24 : substring.Length).Replace("'", "''")}',{squadnum},'{(entry.Size == 1 ? "S" : entry.Size == 2 ? "D" : "T")}', '{"S"}', '{"X"}')";
+                                $"INSERT INTO TEAMS(TITLE,SQUAD, TEAMTYPE, SCRATCHHCP, TEAMSEX) VALUES('{title.Substring(0, title.Length > 24 ? 24 : title.Length).Replace("'", "''")}',{squadnum},'{(entry.Size == 1 ? "S" : entry.Size == 2 ? "D" : "T")}', 'S', 'X')";
                             teamscommand.ExecuteNonQuery();
 
                             // This records the first score slot for this team before its bowlers
                             // advance the counter. SCHEDULE.SCOREPTR points at that slot.
-                            var scoresstart = Int32.Parse(scores.ToString());
+                            var scoresstart = scores;
 
                             // Empty bowler slots are skipped, so the bowler and score counters
                             // only advance for bowlers who are present.
@@ -165,10 +165,10 @@ namespace Simpler.Championships.Service.ComScoreIntegration
                 return;
 
             var playerscommand = dbf.CreateCommand();
-            // COMMON is the first five characters of the first name. TEAM is right-padded to width
+            // COMMON is the first five characters of the first name. TEAM is right-aligned in width
             // 4, so team 7 is written as "   7". PHONE carries the BowlerId.
             playerscommand.CommandText =
-                $"INSERT INTO BOWLERS(SURNAME, CHRISTIAN, COMMON, JOINDATE, TEAM, SEX, CARRYGAMES, AVERAGE, PHONE) VALUES('{bowler.Surname.Replace("'", "''")}', '{bowler.Firstname.Replace("'", "''")}', '{bowler.Firstname.Substring(0, bowler.Firstname.Length > 5 ? 5 : bowler.Firstname.Length).Replace("'", "''")}', '{DateTime.Today.ToString("dd/MM/yy")}', {team.ToString().PadLeft(4)}, '{"X"}', {99}, {bowler.Average},'{bowler.BowlerId}')";
+                $"INSERT INTO BOWLERS(SURNAME, CHRISTIAN, COMMON, JOINDATE, TEAM, SEX, CARRYGAMES, AVERAGE, PHONE) VALUES('{bowler.Surname.Replace("'", "''")}', '{bowler.Firstname.Replace("'", "''")}', '{bowler.Firstname.Substring(0, bowler.Firstname.Length > 5 ? 5 : bowler.Firstname.Length).Replace("'", "''")}', '{DateTime.Today.ToString("dd/MM/yy")}', {team.ToString().PadLeft(4)}, 'X', 99, {bowler.Average},'{bowler.BowlerId}')";
             playerscommand.ExecuteNonQuery();
 
             var scorespush = dbf.CreateCommand();

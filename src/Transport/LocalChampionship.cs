@@ -11,7 +11,7 @@ namespace Simpler.Championships.Service.Transport
         /// Both lists start empty, so a new championship holds empty gradings and overrides instead
         /// of null.
         /// </summary>
-        public LocalChampionship() : base()
+        public LocalChampionship()
         {
             Gradings = new List<Grading>();
             Overrides = new List<GradeOverride>();

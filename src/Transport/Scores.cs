@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using Simpler.Championships.Service.Transport;
-
 namespace Simpler.Championships.Service.Transport
 {
     public class Scores

@@ -72,14 +72,14 @@ namespace Simpler.Championships.Service.Transport.Assembler
 
         internal static LocalChampionship ToLocalChampionship( this Configuration c, string file, List<Grading> gradings, List<GradeOverride> overrides )
         {
-            const int Right = 3;
+            const int GamesPerSquad = 3;
             var rv = new LocalChampionship
             {
                 ChampionshipGuid = c.ChampionshipGuid,
                 Accreditation = c.Accreditation,
                 Contact = c.DirectorContact,
                 CostAllEvents = c.AllEventsCost,
-                CostSquad = c.SquadCost ?? c.SquadPrizeComponent + Right * c.Lineage + c.Expenses,
+                CostSquad = c.SquadCost ?? c.SquadPrizeComponent + GamesPerSquad * c.Lineage + c.Expenses,
                 Director = c.DirectorName,
                 PrizeAllEvents = c.AllEventsPrizeComponent,
                 PrizeSquad = c.SquadPrizeComponent,
@@ -406,7 +406,7 @@ namespace Simpler.Championships.Service.Transport.Assembler
                                 return rv;
                             }
 
-                            var s2 = q.TrophyEventDivision.TrophyQualifiers.SingleOrDefault(x => x.QualifierId == q2.QualifierId).Entry?.Series.SingleOrDefault(x => x.BowlerId == q.BowlerId);
+                            var s2 = q2.Entry?.Series.SingleOrDefault(x => x.BowlerId == q.BowlerId);
 
                             if (s2 == null) s2 = new Series();
 
