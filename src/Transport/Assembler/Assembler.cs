@@ -10,7 +10,7 @@ namespace Simpler.Championships.Service.Transport.Assembler
     {
         internal static LocalBowler ToLocalBowler(this Bowler bowler)
         {
-            var lb = new LocalBowler
+            return new LocalBowler
             {
                 BowlerId = bowler.BowlerId,
                 Average = bowler.Average,
@@ -31,8 +31,6 @@ namespace Simpler.Championships.Service.Transport.Assembler
                 TprLeagueText = bowler.TprLeagueData,
                 TprVariance = bowler.TprVariance,
             };
-
-            return lb;
         }
         internal static List<LocalBowler> ToLocalBowlerList( this IEnumerable<Bowler> bowlers )
         {
@@ -112,7 +110,7 @@ namespace Simpler.Championships.Service.Transport.Assembler
         }
         internal static SquadDefinition ToSquadDefinition(this Squad sq)
         {
-            var rv = new SquadDefinition
+            return new SquadDefinition
             {
                 Guid = sq.SquadGuid,
                 LastWebSync = sq.LastWebSync ?? new DateTime(),
@@ -130,7 +128,6 @@ namespace Simpler.Championships.Service.Transport.Assembler
                 IsSplitSquad = sq.IsSplitSquad ?? false,
                 IsFreshOil = sq.IsFreshOil ?? false,
             };
-            return rv;
         }
         internal static List<SquadDefinition> ToSquadDefinitionList( this List<Squad> list )
         {
